@@ -1,0 +1,213 @@
+// Stand-in for the Unity engine's math types (Vector2, Vector3, Quaternion, Mathf, Color, Rect, Random):
+// only the members the game's scripts and the other stand-ins call, with Unity's conventions
+// (left-handed, y up, euler angles applied z, then x, then y, read back in 0..360).
+using System;
+
+namespace UnityEngine
+{
+	public struct Vector2
+	{
+		public float x, y;
+		public Vector2(float x, float y) { this.x = x; this.y = y; }
+		public static Vector2 zero { get { return new Vector2(0, 0); } }
+		public float magnitude { get { return Mathf.Sqrt(x * x + y * y); } }
+		public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? new Vector2(x / m, y / m) : zero; } }
+		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
+		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
+		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
+		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
+		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
+		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ")"; }
+	}
+
+	public struct Vector3
+	{
+		public float x, y, z;
+		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+		public Vector3(float x, float y) { this.x = x; this.y = y; this.z = 0; }
+		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
+		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
+		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
+		public static Vector3 back { get { return new Vector3(0, 0, -1); } }
+		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
+		public static Vector3 down { get { return new Vector3(0, -1, 0); } }
+		public static Vector3 right { get { return new Vector3(1, 0, 0); } }
+		public static Vector3 left { get { return new Vector3(-1, 0, 0); } }
+		public float this[int i]
+		{
+			get { return i == 0 ? x : i == 1 ? y : z; }
+			set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; }
+		}
+		public float magnitude { get { return Mathf.Sqrt(x * x + y * y + z * z); } }
+		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
+		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
+		public void Normalize() { this = normalized; }
+		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
+		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
+		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
+		public static Vector3 MoveTowards(Vector3 a, Vector3 b, float d) { Vector3 v = b - a; float m = v.magnitude; return m <= d || m == 0 ? b : a + v / m * d; }
+		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
+		public static float Angle(Vector3 a, Vector3 b) { float d = Mathf.Clamp(Dot(a.normalized, b.normalized), -1, 1); return Mathf.Acos(d) * Mathf.Rad2Deg; }
+		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
+		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
+		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
+		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
+		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
+		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 1e-10f; }
+		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
+		public override bool Equals(object o) { return o is Vector3 && this == (Vector3)o; }
+		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2; }
+		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")"; }
+	}
+
+	public struct Quaternion
+	{
+		public float x, y, z, w;
+		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
+
+		public static Quaternion AngleAxis(float angle, Vector3 axis)
+		{
+			axis = axis.normalized;
+			float h = angle * Mathf.Deg2Rad * 0.5f, s = Mathf.Sin(h);
+			return new Quaternion(axis.x * s, axis.y * s, axis.z * s, Mathf.Cos(h));
+		}
+		public static Quaternion Euler(float x, float y, float z)
+		{
+			return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
+		}
+		public static Quaternion Euler(Vector3 e) { return Euler(e.x, e.y, e.z); }
+
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				Vector3 f = this * Vector3.forward, u = this * Vector3.up, r = this * Vector3.right;
+				float ex = Mathf.Asin(Mathf.Clamp(-f.y, -1, 1)) * Mathf.Rad2Deg, ey, ez;
+				if (Mathf.Abs(f.y) < 0.9999f)
+				{
+					ey = Mathf.Atan2(f.x, f.z) * Mathf.Rad2Deg;
+					ez = Mathf.Atan2(r.y, u.y) * Mathf.Rad2Deg;
+				}
+				else
+				{
+					ey = Mathf.Atan2(-r.z, r.x) * Mathf.Rad2Deg;
+					ez = 0;
+				}
+				return new Vector3(Mathf.Repeat(ex, 360), Mathf.Repeat(ey, 360), Mathf.Repeat(ez, 360));
+			}
+			set { this = Euler(value); }
+		}
+
+		public Quaternion Normalized()
+		{
+			float m = Mathf.Sqrt(x * x + y * y + z * z + w * w);
+			return m < 1e-8f ? identity : new Quaternion(x / m, y / m, z / m, w / m);
+		}
+		public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
+		public static float Dot(Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
+		public static float Angle(Quaternion a, Quaternion b)
+		{
+			float d = Mathf.Min(Mathf.Abs(Dot(a.Normalized(), b.Normalized())), 1);
+			return d > 0.999999f ? 0 : Mathf.Acos(d) * 2 * Mathf.Rad2Deg;
+		}
+
+		public static Quaternion LookRotation(Vector3 forward, Vector3 up)
+		{
+			if (forward.sqrMagnitude < 1e-10f)
+				return identity;
+			Vector3 f = forward.normalized;
+			float yaw = Mathf.Atan2(f.x, f.z) * Mathf.Rad2Deg;
+			float pitch = -Mathf.Asin(Mathf.Clamp(f.y, -1, 1)) * Mathf.Rad2Deg;
+			return Euler(pitch, yaw, 0);
+		}
+		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
+
+		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
+		{
+			t = Mathf.Clamp01(t);
+			float d = Dot(a, b);
+			if (d < 0) { b = new Quaternion(-b.x, -b.y, -b.z, -b.w); d = -d; }
+			if (d > 0.9995f)
+				return new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t).Normalized();
+			float th = (float)Math.Acos(d), s = (float)Math.Sin(th);
+			float wa = (float)Math.Sin((1 - t) * th) / s, wb = (float)Math.Sin(t * th) / s;
+			return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
+		}
+		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) { return Slerp(a, b, t); }
+
+		public static Quaternion operator *(Quaternion a, Quaternion b)
+		{
+			return new Quaternion(
+				a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
+				a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,
+				a.w * b.z + a.z * b.w + a.x * b.y - a.y * b.x,
+				a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
+		}
+		public static Vector3 operator *(Quaternion q, Vector3 v)
+		{
+			Vector3 u = new Vector3(q.x, q.y, q.z);
+			Vector3 t = Vector3.Cross(u, v) * 2;
+			return v + t * q.w + Vector3.Cross(u, t);
+		}
+		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ", " + w.ToString("F1") + ")"; }
+	}
+
+	public static class Mathf
+	{
+		public const float PI = (float)Math.PI;
+		public const float Deg2Rad = PI / 180f;
+		public const float Rad2Deg = 180f / PI;
+		public static float Sin(float f) { return (float)Math.Sin(f); }
+		public static float Cos(float f) { return (float)Math.Cos(f); }
+		public static float Asin(float f) { return (float)Math.Asin(f); }
+		public static float Acos(float f) { return (float)Math.Acos(f); }
+		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
+		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
+		public static float Abs(float f) { return Math.Abs(f); }
+		public static int Abs(int f) { return Math.Abs(f); }
+		public static float Min(float a, float b) { return a < b ? a : b; }
+		public static float Max(float a, float b) { return a > b ? a : b; }
+		public static float Floor(float f) { return (float)Math.Floor(f); }
+		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
+		public static float Round(float f) { return (float)Math.Round(f); }
+		public static int RoundToInt(float f) { return (int)Math.Round(f); }
+		public static float Clamp(float v, float a, float b) { return v < a ? a : v > b ? b : v; }
+		public static int Clamp(int v, int a, int b) { return v < a ? a : v > b ? b : v; }
+		public static float Clamp01(float v) { return Clamp(v, 0, 1); }
+		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+		public static float Repeat(float t, float l) { return Clamp(t - Floor(t / l) * l, 0, l) % l; }
+	}
+
+	public struct Color
+	{
+		public float r, g, b, a;
+		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+		public Color(float r, float g, float b) : this(r, g, b, 1) { }
+		public static Color white { get { return new Color(1, 1, 1); } }
+		public static Color black { get { return new Color(0, 0, 0); } }
+		public static Color red { get { return new Color(1, 0, 0); } }
+		public static Color green { get { return new Color(0, 1, 0); } }
+		public static Color yellow { get { return new Color(1, 0.92f, 0.016f); } }
+		public override string ToString() { return "RGBA(" + r.ToString("F3") + ", " + g.ToString("F3") + ", " + b.ToString("F3") + ", " + a.ToString("F3") + ")"; }
+	}
+
+	public struct Rect
+	{
+		public float x, y, width, height;
+		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+	}
+
+	/// <summary>Unity's random numbers: int ranges exclude the maximum, float ranges include it; seedable.</summary>
+	public static class Random
+	{
+		static System.Random generator = new System.Random();
+		public static int seed { set { generator = new System.Random(value); } }
+		public static void InitState(int s) { seed = s; }
+		public static float value { get { return (float)generator.NextDouble(); } }
+		public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
+		public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
+	}
+}
