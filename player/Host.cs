@@ -39,19 +39,21 @@ namespace Player
 				}
 		}
 
-		/// <summary>The game's statics back to their first values, as a fresh process has them.</summary>
+		/// <summary>The game's statics back to the values they had at the first start, as a fresh process has them.</summary>
+		static Dictionary<FieldInfo, object> firstValues;
 		static void ResetStatics(Assembly assembly)
 		{
-			foreach (Type t in assembly.GetTypes())
+			if (firstValues == null)
 			{
-				if (t.ContainsGenericParameters)
-					continue;
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-					if (!f.IsLiteral && !f.IsInitOnly)
-						f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-				if (t.TypeInitializer != null)
-					t.TypeInitializer.Invoke(null, null);
+				firstValues = new Dictionary<FieldInfo, object>();
+				foreach (Type t in assembly.GetTypes())
+					if (!t.ContainsGenericParameters)
+						foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+							if (!f.IsLiteral && !f.IsInitOnly)
+								firstValues[f] = f.GetValue(null);
 			}
+			foreach (KeyValuePair<FieldInfo, object> p in firstValues)
+				p.Key.SetValue(null, p.Value is Array ? ((Array)p.Value).Clone() : p.Value);
 		}
 
 		public bool Quit { get { return Engine.QuitRequested; } }

@@ -15,6 +15,7 @@ public class UILabel : UIWidget
 		get { return current; }
 		set { current = value; Engine.Show("label " + GetInstanceID(), name + ": " + value); }
 	}
+	internal override void Cloned() { if (current != "") text = current; }
 }
 
 public class UISprite : UIWidget

@@ -47,6 +47,7 @@ namespace UnityEngine
 			set { current = value; if (value != null) Engine.Show("material " + GetInstanceID(), name + " wears " + value.name); }
 		}
 		public Material sharedMaterial { get { return current; } set { current = value; } }
+		internal override void Cloned() { if (current != null) material = current; }
 	}
 
 	public class AudioSource : Behaviour
@@ -193,6 +194,7 @@ namespace UnityEngine
 			get { return current; }
 			set { current = value; Engine.Show("guitexture " + GetInstanceID(), name + " shows " + (value == null ? "nothing" : value.name)); }
 		}
+		internal override void Cloned() { if (current != null) texture = current; }
 	}
 
 	public class ParticleSystem : Component

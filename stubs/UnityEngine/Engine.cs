@@ -42,6 +42,9 @@ namespace UnityEngine
 		/// <summary>Prints a line once when the thing it tells of (key) changes to this value.</summary>
 		public static void Show(string key, string value)
 		{
+			// A prefab is out of the scene: nothing in it is seen until it is instantiated.
+			if (BuildingPrefab)
+				return;
 			string old;
 			if (shown.TryGetValue(key, out old) && old == value)
 				return;

@@ -233,7 +233,7 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			MethodInfo m = Engine.FindMethod(GetType(), methodName, 1);
-			return StartCoroutine((IEnumerator)m.Invoke(this, new object[] { value }));
+			return StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value }));
 		}
 		public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
 		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1); }
