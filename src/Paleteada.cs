@@ -77,6 +77,7 @@ public class Paleteada : MonoBehaviour {
 		
 	static public Material paleteadaSkybox;
 	public Material skyboxMat;
+	int faseAnterior;
 	
 	public void Start () {
 		
@@ -112,6 +113,13 @@ public class Paleteada : MonoBehaviour {
 		if(isGameOver == true){
 			Time.timeScale = 1f;
 			fase = 15;
+		}
+		// The press opens while the steer runs to its spot; each phase's camera is called on entering it.
+		isPaleteada1Allowed = fase == 3;
+		isPaleteada2Allowed = fase == 10;
+		if(fase != faseAnterior){
+			faseAnterior = fase;
+			CameraPaleteadaControl.callAnim(fase == 3 ? 3 : fase == 6 ? 2 : fase == 7 ? 5 : fase == 10 ? 6 : fase == 13 ? 4 : 0);
 		}
 		
 		// Phases 2, 5, 9 and 12 are the four guiding phases; timerReset lets only one one-second
