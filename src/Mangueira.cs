@@ -795,6 +795,7 @@ public class Mangueira : MonoBehaviour
 				isPechada1Valid = false;
 				isPechada2Valid = false;
 				aparteNota = 0;
+				aparteNotaTemp = 0;
 				isPechadaDone = false;
 				isPechadaAllowed = false;
 

@@ -28,12 +28,12 @@ public class Notas : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		// OnGUI draws nothing at present, even when the score should show, because the inner block
-		// is empty.
+		// Draws the badges once the score shows.
 		if(Mangueira.isGameOver == false) //se termino o valor da variavel é true, portanto o codigo so sera executado se not termino
 		{
 			if(Mangueira.showScore == true)
 			{
+				ShowSprites();
 			}
 		}
 	}
@@ -43,16 +43,14 @@ public class Notas : MonoBehaviour
 	/// </summary>
 	public virtual void ShowSprites()
 	{
-		// The lower bounds use aparteNotaTemp but the upper bounds read aparteNota, so the colour
-		// depends on both values; with temp 9.5 and nota 10 no middle band matches and nothing is
-		// drawn.
+		// The bands read the unweighted grade aparteNotaTemp, as the pechada bands below do.
 		if(Mangueira.aparteNotaTemp == 10)
 			GUI.DrawTexture(new Rect(455.5f, 221, 97, 56), aparteVerde);
-		else if(Mangueira.aparteNotaTemp >= 9 && Mangueira.aparteNota < 10)
+		else if(Mangueira.aparteNotaTemp >= 9 && Mangueira.aparteNotaTemp < 10)
 			GUI.DrawTexture(new Rect(455.5f, 221, 97, 56), aparteAmarelo);
-		else if(Mangueira.aparteNotaTemp >= 8 && Mangueira.aparteNota < 9)
+		else if(Mangueira.aparteNotaTemp >= 8 && Mangueira.aparteNotaTemp < 9)
 			GUI.DrawTexture(new Rect(455.5f, 221, 97, 56), aparteLaranjaClaro);
-		else if(Mangueira.aparteNotaTemp >= 7 && Mangueira.aparteNota < 8)
+		else if(Mangueira.aparteNotaTemp >= 7 && Mangueira.aparteNotaTemp < 8)
 			GUI.DrawTexture(new Rect(455.5f, 221, 97, 56), aparteLaranjaEscuro);
 		else if(Mangueira.aparteNotaTemp < 7)
 			GUI.DrawTexture(new Rect(455.5f, 221, 97, 56), aparteVermelho);
