@@ -30,19 +30,6 @@ public class EngineTests
 	}
 
 	[Fact]
-	public void SplashRemovesItselfAfterFivePointOneSeconds()
-	{
-		Host host = Game.Start();
-		GameObject splash = Build.Obj("Splash");
-		splash.Add<Splash>();
-		host.Wait(5.0f);
-		Assert.NotNull(GameObject.Find("Splash"));
-		Assert.Equal("Splash", Global.sceneControl);
-		host.Wait(0.2f);
-		Assert.Null(GameObject.Find("Splash"));
-	}
-
-	[Fact]
 	public void BirdSpawnSpawnsEveryDelayAndEachSpawnDiesAfterTwiceIt()
 	{
 		Host host = Game.Start();

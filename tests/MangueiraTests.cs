@@ -82,6 +82,36 @@ public class MangueiraTests
 	}
 
 	[Fact]
+	public void GesturesShiftTheGaitSteerFromTheOuterSidesAndBlockWithTwoFingers()
+	{
+		Host host = Start();
+		host.Swipe("Up");
+		Assert.False(MangueiraMobileInputs.horseWalking);
+		host.Wait(8);
+		Assert.True(Global.isPlayerAllowed);
+		System.Func<string> gait = () => (MangueiraMobileInputs.horseWalking ? "W" : "-") + (MangueiraMobileInputs.horseRunning ? "R" : "-") + (MangueiraMobileInputs.horseBackward ? "B" : "-");
+		host.Swipe("Up"); Assert.Equal("W--", gait());
+		host.Swipe("Up"); Assert.Equal("WR-", gait());
+		host.Swipe("Down"); Assert.Equal("W--", gait());
+		host.Swipe("Down"); Assert.Equal("---", gait());
+		host.Swipe("Down"); Assert.Equal("--B", gait());
+		host.Down(700, 384); host.Down(700, 384);
+		Assert.True(MangueiraMobileInputs.inputRight);
+		Assert.Equal(2, MangueiraMobileInputs.directionInput);
+		host.Down(300, 384);
+		Assert.True(MangueiraMobileInputs.inputLeft && !MangueiraMobileInputs.inputRight);
+		Assert.Equal(1, MangueiraMobileInputs.directionInput);
+		host.Down(512, 384);
+		Assert.False(MangueiraMobileInputs.inputLeft || MangueiraMobileInputs.inputRight);
+		Assert.Equal(0, MangueiraMobileInputs.directionInput);
+		host.Down(100, 384); host.Up();
+		Assert.False(MangueiraMobileInputs.inputLeft);
+		Assert.Equal(0, MangueiraMobileInputs.directionInput);
+		host.Two();
+		Assert.True(MangueiraMobileInputs.pechadaInput);
+	}
+
+	[Fact]
 	public void LettingThe45SecondsRunOutScoresNaoPechouAndTheEventGoesOn()
 	{
 		Host host = Start();
