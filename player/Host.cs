@@ -103,7 +103,7 @@ namespace Player
 			Vector2 start = new Vector2(Screen.width / 2, Screen.height / 2);
 			EasyTouch.Send("On_SwipeEnd", new Gesture { swipe = type, swipeVector = v, deltaPosition = v, position = start + v });
 		}
-		public void Two() { EasyTouch.Send("On_TouchStart2Fingers", new Gesture { position = new Vector2(Screen.width / 2, Screen.height / 2), touchCount = 2 }); }
+		public void Two() { EasyTouch.Send("On_TouchStart2Fingers", new Gesture { position = new Vector2(Screen.width / 2, Screen.height / 2) }); }
 		public void Key(string key) { Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), key, true)); }
 		Vector2 lastTouch;
 

@@ -220,10 +220,10 @@ public class MenuTests
 		Assert.Contains("Kit wears kit 0", first.Lines);
 		first.Execute("type AnimalName Pingo de Ouro");
 		first.Click("Salvar");
-		PlayerPrefs.SetInt("Horse Material", 3);
-		PlayerPrefs.SetInt("Ginete Material", 1);
-		PlayerPrefs.SetInt("Selaria Material", 2);
-		PlayerPrefs.SetInt("Kit Material", 1);
+		PlayerPrefs.SetString("Horse Material", "3");
+		PlayerPrefs.SetString("Ginete Material", "1");
+		PlayerPrefs.SetString("Selaria Material", "2");
+		PlayerPrefs.SetString("Kit Material", "1");
 
 		Host second = Game.Start();
 		PlayerPrefs.Path = prefs;
@@ -235,17 +235,18 @@ public class MenuTests
 	}
 
 	[Theory]
-	[InlineData("", "", "Digite aqui o nome")]
+	[InlineData("", "Baio", "Baio")]
 	[InlineData("Digite aqui o nome", "Bandolero Bonanza", "Digite aqui o nome")]
 	[InlineData("Tordilho", "Tordilho", "Tordilho")]
 	public void SaveNameSkipsAnEmptyNameAndStoresTheDefaultForThePrompt(string typed, string saved, string shownNextTime)
 	{
-		Host host = Game.Start("Custom");
+		Host host = Game.Start();
+		PlayerPrefs.SetString("Horse Name", "Baio");
+		host.Load("Custom");
 		host.Frame();
 		host.Type("AnimalName", typed);
 		host.Click("Salvar");
 		Assert.Equal(saved, PlayerPrefs.GetString("Horse Name"));
-		Assert.Equal(saved != "", PlayerPrefs.HasKey("Horse Name"));
 		host.Load("Custom");
 		host.Frame();
 		Assert.Equal(shownNextTime, Text("AnimalName"));

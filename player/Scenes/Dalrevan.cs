@@ -133,7 +133,7 @@ namespace Player.Scenes
 		static void Indicator(SpriteControl control, string name, int mark, int column)
 		{
 			GameObject go = Build.Obj(name, -100 + 200 * column, 150 - 60 * mark, 0, control.gameObject);
-			go.Add<UISprite>().spriteName = name;
+			go.Add<UISprite>();
 			control.Set(name, go);
 		}
 	}

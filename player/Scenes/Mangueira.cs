@@ -64,7 +64,7 @@ namespace Player.Scenes
 			{
 				float side = i == 0 ? -1 : 1;
 				calves[i].Add<BoxCollider>(c => { c.size = V(1, 1.5f, 2); c.isTrigger = true; });
-				calves[i].Add<Rigidbody>(r => r.isKinematic = true);
+				calves[i].Add<Rigidbody>();
 				MonoBehaviour calf = i == 0 ? (MonoBehaviour)calves[0].Add<Novilho1>() : calves[1].Add<Novilho2>();
 				calf.Set("targetHorse", horse.transform).Set("targetCalf", calves[1 - i].transform).Set("me", calves[i].transform)
 					.Set("entrada1", Obj("Entrada1Novilho" + (i + 1), -3.7f + side * 0.5f, 0, 20).transform)

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class EasyTouch
 {
-	public enum SwipeType { None, Left, Right, Up, Down, Other }
+	public enum SwipeType { None, Left, Right, Up, Down }
 
 	public static void Send(string message, Gesture gesture)
 	{
@@ -19,7 +19,6 @@ public class Gesture
 {
 	public Vector2 position, deltaPosition, swipeVector;
 	public EasyTouch.SwipeType swipe;
-	public int touchCount = 1;
 
 	/// <summary>The swipe's angle in degrees, counter-clockwise from the right.</summary>
 	public float GetSwipeOrDragAngle() { return Mathf.Atan2(swipeVector.y, swipeVector.x) * Mathf.Rad2Deg; }

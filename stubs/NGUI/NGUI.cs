@@ -18,10 +18,7 @@ public class UILabel : UIWidget
 	internal override void Cloned() { if (current != "") text = current; }
 }
 
-public class UISprite : UIWidget
-{
-	public string spriteName = "";
-}
+public class UISprite : UIWidget { }
 
 public class UISlider : MonoBehaviour
 {

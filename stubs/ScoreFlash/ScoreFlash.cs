@@ -4,5 +4,4 @@ using UnityEngine;
 public static class ScoreFlash
 {
 	public static void Push(string message, Color color) { Engine.Output("flash: " + message); }
-	public static void Push(object message) { Engine.Output("flash: " + message); }
 }

@@ -18,8 +18,6 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Material(string name) { this.name = name; }
-		public Texture mainTexture;
-		public Color color = Color.white;
 	}
 	public class AudioClip : Object
 	{
@@ -46,15 +44,15 @@ namespace UnityEngine
 			get { return current; }
 			set { current = value; if (value != null) Engine.Show("material " + GetInstanceID(), name + " wears " + value.name); }
 		}
-		public Material sharedMaterial { get { return current; } set { current = value; } }
 		internal override void Cloned() { if (current != null) material = current; }
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool loop, playOnAwake = true, mute;
-		public float volume = 1, pitch = 1;
+		public bool loop, playOnAwake = true;
+		public float volume = 1;
+
 		float playingFor = -1;
 		readonly List<float> oneShots = new List<float>();
 
@@ -67,7 +65,6 @@ namespace UnityEngine
 			Heard(clip);
 		}
 		public void Stop() { playingFor = -1; oneShots.Clear(); }
-		public void Pause() { playingFor = -1; }
 		public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1); }
 		public void PlayOneShot(AudioClip c, float volumeScale)
 		{
@@ -79,7 +76,7 @@ namespace UnityEngine
 		void Heard(AudioClip c)
 		{
 			if (c != null)
-				Engine.Output("sound: " + c.name + (mute || volume <= 0 ? " (silent)" : ""));
+				Engine.Output("sound: " + c.name + (volume <= 0 ? " (silent)" : ""));
 		}
 		internal override void Tick(float dt)
 		{
@@ -111,7 +108,6 @@ namespace UnityEngine
 		public WrapMode wrapMode = WrapMode.Default;
 		public bool enabled;
 		public AnimationClip clip;
-		public float normalizedTime { get { return length > 0 ? time / length : 0; } set { time = value * length; } }
 	}
 
 	/// <summary>Animation states by name; a state named before the scene gave it a clip gets a one-second placeholder.</summary>
@@ -120,7 +116,6 @@ namespace UnityEngine
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		public WrapMode wrapMode = WrapMode.Default;
 		public AnimationClip clip;
-		public bool playAutomatically = true;
 
 		public void AddClip(AnimationClip c, string name)
 		{
@@ -251,14 +246,11 @@ namespace UnityEngine
 	}
 	public class BoxCollider : Collider { }
 
-	public class Rigidbody : Component
-	{
-		public bool isKinematic, useGravity;
-	}
+	/// <summary>Marks a collider's object as moving, for trigger events.</summary>
+	public class Rigidbody : Component { }
 
 	public class CharacterController : Collider
 	{
-		public bool isGrounded { get { return true; } }
 		public bool SimpleMove(Vector3 speed)
 		{
 			transform.position += new Vector3(speed.x, 0, speed.z) * Time.deltaTime;

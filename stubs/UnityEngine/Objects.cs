@@ -117,13 +117,6 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components)
-				if (c.GetType().Name == type && !c.destroyed)
-					return c;
-			return null;
-		}
 		public Component AddComponent(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type);
@@ -185,7 +178,6 @@ namespace UnityEngine
 		public ParticleSystem particleSystem { get { return owner.particleSystem; } }
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
-		public Component GetComponent(string type) { return owner.GetComponent(type); }
 		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
 		/// <summary>Called by the engine once a frame, for components that keep their own state (audio, animation).</summary>
@@ -235,18 +227,14 @@ namespace UnityEngine
 			MethodInfo m = Engine.FindMethod(GetType(), methodName, 1);
 			return StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value }));
 		}
-		public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
 		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
 			invocations.Add(new Engine.Invocation { method = methodName, next = Time.time + time, rate = repeatRate });
 		}
 		public void CancelInvoke() { invocations.Clear(); }
-		public void CancelInvoke(string methodName) { invocations.RemoveAll(i => i.method == methodName); }
 		public static void print(object message) { Debug.Log(message); }
 	}
-
-	public enum Space { World, Self }
 
 	public class Transform : Component, IEnumerable
 	{
@@ -273,8 +261,6 @@ namespace UnityEngine
 			}
 		}
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int i) { return children[i]; }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 		/// <summary>A child by name, or a path of names separated by '/'.</summary>
 		public Transform Find(string path)
@@ -306,25 +292,14 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * p; }
 		public void LookAt(Transform target) { LookAt(target.position); }
 		public void LookAt(Vector3 point) { rotation = Quaternion.LookRotation(point - position); }
-		public void Translate(Vector3 d) { Translate(d, Space.Self); }
-		public void Translate(Vector3 d, Space space) { position += space == Space.Self ? rotation * d : d; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-		public void Rotate(Vector3 e) { Rotate(e, Space.Self); }
-		public void Rotate(Vector3 e, Space space)
-		{
-			Quaternion q = Quaternion.Euler(e);
-			if (space == Space.Self)
-				localRotation = localRot * q;
-			else
-				rotation = q * rotation;
-		}
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
+		/// <summary>Moves along the object's own axes.</summary>
+		public void Translate(Vector3 d) { position += rotation * d; }
+		/// <summary>Turns about the object's own axes.</summary>
+		public void Rotate(float x, float y, float z) { localRotation = localRot * Quaternion.Euler(x, y, z); }
 	}
 }

@@ -16,7 +16,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime, time, timeScale = 1;
 		public static int frameCount;
-		public static float fixedDeltaTime { get { return Engine.FixedStep; } }
 		internal static void Reset() { deltaTime = time = 0; timeScale = 1; frameCount = 0; }
 	}
 
@@ -25,7 +24,7 @@ namespace UnityEngine
 		public static int width = 1024, height = 768;
 	}
 
-	public enum KeyCode { None, Escape, Space, UpArrow, DownArrow, LeftArrow, RightArrow, Return }
+	public enum KeyCode { None, Escape }
 
 	/// <summary>Keys and axes fed by the host; a key pressed counts as down for one frame.</summary>
 	public static class Input
@@ -34,7 +33,6 @@ namespace UnityEngine
 		public static readonly Dictionary<string, float> Axes = new Dictionary<string, float>();
 		public static void Press(KeyCode key) { down.Add(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-		public static bool GetKeyDown(string key) { KeyCode k; return Enum.TryParse(key, true, out k) && down.Contains(k); }
 		public static float GetAxis(string name) { float v; return Axes.TryGetValue(name, out v) ? v : 0; }
 		internal static void EndFrame() { down.Clear(); }
 		internal static void Clear() { down.Clear(); Axes.Clear(); }
@@ -65,9 +63,6 @@ namespace UnityEngine
 		public static string GetString(string key) { string v; return Load().TryGetValue(key, out v) ? v : ""; }
 		public static int GetInt(string key) { int n; return int.TryParse(GetString(key), out n) ? n : 0; }
 		public static void SetString(string key, string value) { Set(key, value); }
-		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
-		public static bool HasKey(string key) { return Load().ContainsKey(key); }
-		public static void Save() { }
 	}
 
 	public class AsyncOperation
@@ -77,7 +72,6 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string loadedLevelName { get { return Engine.LoadedLevel; } }
 		/// <summary>Loads the scene at the end of this frame, dropping all but DontDestroyOnLoad objects.</summary>
 		public static void LoadLevel(string name) { Engine.PendingLoads.Add(new KeyValuePair<string, bool>(name, false)); }
 		public static void LoadLevelAdditive(string name) { Engine.PendingLoads.Add(new KeyValuePair<string, bool>(name, true)); }
@@ -134,8 +128,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Engine.Event("log: " + message); }
-		public static void LogError(object message) { Engine.Event("error: " + message); }
-		public static void LogWarning(object message) { Engine.Event("warning: " + message); }
 	}
 
 	public class WaitForSeconds
