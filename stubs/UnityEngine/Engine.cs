@@ -95,6 +95,7 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>A script's method by name, public or not: with that many parameters (a one-parameter call also finds one with none; -1: none or one).</summary>
 		internal static MethodInfo FindMethod(Type type, string name, int args)
 		{
 			for (Type t = type; t != null && t != typeof(Component); t = t.BaseType)
@@ -104,25 +105,28 @@ namespace UnityEngine
 			return null;
 		}
 		static readonly Dictionary<string, MethodInfo> methodCache = new Dictionary<string, MethodInfo>();
-		internal static object Call(Component c, string name, params object[] args)
+		/// <summary>Calls a message of the player loop (Awake, Start, Update...) if the script has it.</summary>
+		internal static void Call(Component c, string name)
 		{
 			string key = c.GetType().FullName + "." + name;
 			MethodInfo m;
 			if (!methodCache.TryGetValue(key, out m))
-				methodCache[key] = m = FindMethod(c.GetType(), name, args.Length);
-			if (m == null)
-				return null;
+				methodCache[key] = m = FindMethod(c.GetType(), name, 0);
+			if (m != null)
+				Invoke(c, m, null);
+		}
+		/// <summary>Calls a script's method (with the value, if it takes one); an IEnumerator result runs as a coroutine.</summary>
+		internal static void Invoke(Component c, MethodInfo m, object value)
+		{
 			try
 			{
-				object result = m.Invoke(c, m.GetParameters().Length == 0 ? null : args);
+				object result = m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { value });
 				if (result is IEnumerator && c is MonoBehaviour)
 					((MonoBehaviour)c).StartCoroutine((IEnumerator)result);
-				return result;
 			}
 			catch (TargetInvocationException e)
 			{
-				Error(c, name, e.InnerException);
-				return null;
+				Error(c, m.Name, e.InnerException);
 			}
 		}
 		static void Error(Component c, string where, Exception e)

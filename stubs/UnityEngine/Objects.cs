@@ -144,16 +144,13 @@ namespace UnityEngine
 			bool received = false;
 			foreach (Component c in components.ToArray())
 			{
-				if (c.destroyed || (c is Behaviour && !((Behaviour)c).enabled && !(c is MonoBehaviour)))
+				if (c.destroyed)
 					continue;
 				MethodInfo m = Engine.FindMethod(c.GetType(), methodName, value == null ? -1 : 1);
 				if (m == null)
 					continue;
 				received = true;
-				object[] args = m.GetParameters().Length == 0 ? null : new object[] { value };
-				object result = m.Invoke(c, args);
-				if (result is IEnumerator && c is MonoBehaviour)
-					((MonoBehaviour)c).StartCoroutine((IEnumerator)result);
+				Engine.Invoke(c, m, value);
 			}
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.Log("SendMessage " + methodName + " has no receiver! (" + name + ")");
