@@ -54,7 +54,7 @@ namespace UnityEngine
 		public float volume = 1;
 
 		float playingFor = -1;
-		readonly List<float> oneShots = new List<float>();
+		List<float> oneShots = new List<float>();
 
 		public bool isPlaying { get { return playingFor >= 0 || oneShots.Count > 0; } }
 		public float time { get { return Math.Max(playingFor, 0); } }
@@ -92,7 +92,7 @@ namespace UnityEngine
 		}
 		internal override void Cloned()
 		{
-			typeof(AudioSource).GetField("oneShots", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(this, new List<float>());
+			oneShots = new List<float>();
 			playingFor = -1;
 		}
 	}

@@ -367,8 +367,8 @@ namespace UnityEngine
 				if (n is MonoBehaviour)
 				{
 					MonoBehaviour m = (MonoBehaviour)n;
-					typeof(MonoBehaviour).GetField("coroutines", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(m, new List<Coroutine>());
-					typeof(MonoBehaviour).GetField("invocations", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(m, new List<Invocation>());
+					m.coroutines = new List<Coroutine>();
+					m.invocations = new List<Invocation>();
 					m.started = false;
 				}
 				n.Cloned();

@@ -201,8 +201,8 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool started;
-		internal readonly List<Coroutine> coroutines = new List<Coroutine>();
-		internal readonly List<Engine.Invocation> invocations = new List<Engine.Invocation>();
+		internal List<Coroutine> coroutines = new List<Coroutine>();
+		internal List<Engine.Invocation> invocations = new List<Engine.Invocation>();
 		public bool useGUILayout = true;
 
 		public Coroutine StartCoroutine(IEnumerator routine)
