@@ -66,11 +66,11 @@ public class MangueiraTests
 
 		InOrder(host, "path: PathEntrada plays", "sound: narrador inicio", "Frases: Os novilhos estão juntos",
 			"Frases: Os novilhos estão se separando", "Frases: Novilhos separados", "sound: narrador bom", "Countdown: 44",
-			"sound: narrador perfeito", "flash: PERFEITO!", "sound: torcida aplausos", "path: PathMetade plays",
+			"sound: narrador perfeito", "flash: PERFEITO!", "sound: aplausos", "path: PathMetade plays",
 			"sound: narrador metade", "Frases: O primeiro novilho saiu", "Frases: Toque com dois dedos",
-			"Frases: Pechada feita!", "flash: PERFEITO!", "log: Pechada 1: 3.335", "sound: narrador pechadaBoa", "sound: torcida aplausos",
+			"Frases: Pechada feita!", "flash: PERFEITO!", "log: Pechada 1: 3.335", "sound: narrador pechadaBoa", "sound: aplausos",
 			"path: PathPechada plays", "Frases: O terceiro novilho está saindo.", "Frases: Toque com dois dedos",
-			"flash: PERFEITO!", "log: Pechada 2: 3.335", "log: Mangueira Total: 20", "sound: narrador pechadaBoa", "sound: torcida aplausos",
+			"flash: PERFEITO!", "log: Pechada 2: 3.335", "log: Mangueira Total: 20", "sound: narrador pechadaBoa", "sound: aplausos",
 			"path: PathFinal plays", "Frases: O quarto novilho está saindo.", "drawn: aparte verde", "drawn: pechada1 verde", "drawn: pechada2 verde");
 		HorseBehaviorMangueira horse = Object.FindObjectOfType<HorseBehaviorMangueira>();
 		Assert.InRange(horse.angleNovilho3, 37, 52);
@@ -78,7 +78,7 @@ public class MangueiraTests
 		Assert.Equal("A A A", Mangueira.resultAparte + " " + Mangueira.resultPechada1 + " " + Mangueira.resultPechada2);
 		Assert.Equal(20f, Global.pontosMangueira);
 		Assert.Equal(new[] { 10f, 10f, 10f }, new[] { Mangueira.juri1, Mangueira.juri2, Mangueira.juri3 });
-		Assert.True(GameObject.Find("Jurados").animation.IsPlaying("jurados notas"));
+		Assert.True(GameObject.Find("Jurados").animation.IsPlaying("notas"));
 	}
 
 	[Fact]
@@ -129,7 +129,7 @@ public class MangueiraTests
 		Assert.Equal(6, Mangueira.fase);
 		InOrder(host, "Countdown: 1", "Countdown: 0", "flash: NÃO PECHOU!", "Frases: O terceiro novilho está saindo.",
 			"Frases: Toque com dois dedos");
-		Assert.Contains("sound: torcida vaias", host.Lines);
+		Assert.Contains("sound: vaias", host.Lines);
 	}
 
 	[Theory]

@@ -85,14 +85,8 @@ namespace Player.Scenes
 			c.pathGiro2 = Path("pathGiro2", anim, 6.9f, acompanha, Build.V(-6, 2, 0), Build.V(0, 3, -8), Build.V(6, 2, 0));
 			c.pathFinal = Path("pathFinal", anim, 10, acompanha, Build.V(0, 6, -30), Build.V(0, 3, -8));
 
-			GameObject crowd = Build.Obj("CrowdControl");
-			crowd.Audio();
-			CrowdControl cc = crowd.Add<CrowdControl>();
-			cc.sucessSound = Build.Clip("aplausos", 3);
-			cc.failSound = Build.Clip("vaias", 3);
-			GameObject jurados = Build.Obj("Jurados", 0, 0, 20);
-			jurados.Anim("notas", 5f).clip = new AnimationClip("notas", 5);
-			jurados.Add<Jurados>();
+			Build.Crowd();
+			Build.Judges(0, 20, 5);
 			Build.Obj("DalrevanMobileInputs").Add<DalrevanMobileInputs>();
 
 			GameObject hud = Build.Obj("HUD");

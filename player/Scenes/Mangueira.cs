@@ -115,12 +115,8 @@ namespace Player.Scenes
 				foreach (string color in new[] { "Verde", "Amarelo", "LaranjaClaro", "LaranjaEscuro", "Vermelho" })
 					notas.Set(part + color, Tex(part + " " + color.ToLower()));
 
-			GameObject jurados = Obj("Jurados", -3.7f, 0, -10);
-			jurados.Anim("jurados notas", 3f).clip = new AnimationClip("jurados notas", 3f);
-			jurados.Add<Jurados>();
-			GameObject torcida = Obj("Torcida");
-			torcida.Audio();
-			torcida.Add<CrowdControl>(c => { c.sucessSound = Clip("torcida aplausos", 3); c.failSound = Clip("torcida vaias", 3); });
+			Judges(-3.7f, -10, 3);
+			Crowd();
 			Obj("MangueiraMobileInputs").Add<MangueiraMobileInputs>();
 
 			GameObject mangueira = Obj("Mangueira");

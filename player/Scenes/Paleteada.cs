@@ -111,14 +111,8 @@ namespace Player.Scenes
 					Build.V(20, 8, 40 - 20 * i), Build.V(0, 10, 30 - 20 * i)));
 			c.pathNota = Build.Path("pathNota", anim.transform, 2, Build.V(0, 4, 20), Build.V(0, 3, 35));
 
-			GameObject crowd = Build.Obj("CrowdControl");
-			crowd.Audio();
-			CrowdControl cc = crowd.Add<CrowdControl>();
-			cc.sucessSound = Build.Clip("aplausos", 3);
-			cc.failSound = Build.Clip("vaias", 3);
-			GameObject jurados = Build.Obj("Jurados", 0, 0, 45);
-			jurados.Anim("notas", 3f).clip = new AnimationClip("notas", 3);
-			jurados.Add<Jurados>();
+			Build.Crowd();
+			Build.Judges(0, 45, 3);
 			Build.Obj("PaleteadaMobileInputs").Add<PaleteadaMobileInputs>();
 
 			// The HUD: phrases, the arrows and their time bar, the tap bar, the game-over panel.
