@@ -8,7 +8,6 @@ namespace UnityEngine
 {
 	public class Texture : Object
 	{
-		public Texture() { }
 		public Texture(string name) { this.name = name; }
 	}
 	public class Texture2D : Texture
@@ -57,7 +56,6 @@ namespace UnityEngine
 		List<float> oneShots = new List<float>();
 
 		public bool isPlaying { get { return playingFor >= 0 || oneShots.Count > 0; } }
-		public float time { get { return Math.Max(playingFor, 0); } }
 		internal void Awake() { if (playOnAwake && clip != null && enabled) Play(); }
 		public void Play()
 		{
@@ -150,9 +148,7 @@ namespace UnityEngine
 			return true;
 		}
 		public void CrossFade(string name) { Play(name); }
-		public void CrossFade(string name, float fadeLength) { Play(name); }
 		public void Stop() { foreach (AnimationState s in states.Values) { s.enabled = false; s.time = 0; } }
-		public void Stop(string name) { this[name].enabled = false; this[name].time = 0; }
 		internal override void Tick(float dt)
 		{
 			foreach (AnimationState s in states.Values)
@@ -199,7 +195,6 @@ namespace UnityEngine
 		bool playing;
 		internal void Awake() { if (playOnAwake) Play(); }
 		public void Play() { playing = true; time = 0; }
-		public void Stop() { playing = false; }
 		public bool IsAlive() { return playing; }
 		internal override void Tick(float dt)
 		{
@@ -256,7 +251,6 @@ namespace UnityEngine
 			transform.position += new Vector3(speed.x, 0, speed.z) * Time.deltaTime;
 			return true;
 		}
-		public void Move(Vector3 motion) { transform.position += motion; }
 	}
 }
 

@@ -75,7 +75,6 @@ namespace UnityEngine
 		bool activeSelf = true;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -85,7 +84,6 @@ namespace UnityEngine
 				Engine.Register(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return (Transform)components[0]; } }
 		public bool active
 		{
@@ -165,18 +163,13 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		public Renderer renderer { get { return owner.renderer; } }
 		public AudioSource audio { get { return owner.audio; } }
 		public Animation animation { get { return owner.animation; } }
-		public Camera camera { get { return owner.camera; } }
-		public Collider collider { get { return owner.collider; } }
 		public GUITexture guiTexture { get { return owner.guiTexture; } }
 		public ParticleSystem particleSystem { get { return owner.particleSystem; } }
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
-		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
 		/// <summary>Called by the engine once a frame, for components that keep their own state (audio, animation).</summary>
 		internal virtual void Tick(float dt) { }
 		/// <summary>Called on a component's copy by Instantiate, to drop state it must not share.</summary>
@@ -224,7 +217,6 @@ namespace UnityEngine
 			MethodInfo m = Engine.FindMethod(GetType(), methodName, 1);
 			return StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value }));
 		}
-		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
 			invocations.Add(new Engine.Invocation { method = methodName, next = Time.time + time, rate = repeatRate });

@@ -67,7 +67,6 @@ namespace UnityEngine
 
 	public class AsyncOperation
 	{
-		public bool isDone { get { return true; } }
 	}
 
 	public static class Application
@@ -77,7 +76,6 @@ namespace UnityEngine
 		public static void LoadLevelAdditive(string name) { Engine.PendingLoads.Add(new KeyValuePair<string, bool>(name, true)); }
 		/// <summary>Everything is local here, so every level is fully streamed.</summary>
 		public static float GetStreamProgressForLevel(string name) { return 1; }
-		public static float GetStreamProgressForLevel(int index) { return 1; }
 		public static void Quit() { Engine.QuitRequested = true; Engine.Output("quit"); }
 	}
 
@@ -175,7 +173,6 @@ namespace UnityEngine
 			finished = true;
 			return true;
 		}
-		public bool isDone { get { return Wait(); } }
 		public string text { get { Wait(); return body ?? ""; } }
 		public string error { get { Wait(); return failure; } }
 	}
@@ -278,9 +275,6 @@ namespace UnityEngine
 			}
 			return hit.collider != null;
 		}
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(origin, direction, out hit, float.MaxValue); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { RaycastHit h; return Raycast(origin, direction, out h, distance); }
-		public static bool Raycast(Vector3 origin, Vector3 direction) { RaycastHit h; return Raycast(origin, direction, out h, float.MaxValue); }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
