@@ -21,9 +21,9 @@ public class ResultsDisplay : MonoBehaviour
 	
 	private const int totalCompetidores = 8;
 	
-	private string[] nomes = new string[totalCompetidores];
-	private string[] animais = new string[totalCompetidores];
-	private float[] pontos = new float[totalCompetidores];
+	private string[] nomes;
+	private string[] animais;
+	private float[] pontos;
 	
 	void Start ()
 	{
@@ -43,46 +43,23 @@ public class ResultsDisplay : MonoBehaviour
 	/// </summary>
 	void MontaClassificacao ()
 	{
+		nomes = new string[] { nomeJogador, Global.bot1nome, Global.bot2nome, Global.bot3nome, Global.bot4nome, Global.bot5nome, Global.bot6nome, Global.bot7nome };
+		animais = new string[] { Global.animalPlayerName, Global.bot1animal, Global.bot2animal, Global.bot3animal, Global.bot4animal, Global.bot5animal, Global.bot6animal, Global.bot7animal };
 		switch (Global.provaNumber)
 		{
 		case 1:
-			Adiciona(0, nomeJogador, Global.animalPlayerName, Global.pontosMangueira);
-			Adiciona(1, Global.bot1nome, Global.bot1animal, Global.bot1pontosMangueira);
-			Adiciona(2, Global.bot2nome, Global.bot2animal, Global.bot2pontosMangueira);
-			Adiciona(3, Global.bot3nome, Global.bot3animal, Global.bot3pontosMangueira);
-			Adiciona(4, Global.bot4nome, Global.bot4animal, Global.bot4pontosMangueira);
-			Adiciona(5, Global.bot5nome, Global.bot5animal, Global.bot5pontosMangueira);
-			Adiciona(6, Global.bot6nome, Global.bot6animal, Global.bot6pontosMangueira);
-			Adiciona(7, Global.bot7nome, Global.bot7animal, Global.bot7pontosMangueira);
+			pontos = new float[] { Global.pontosMangueira, Global.bot1pontosMangueira, Global.bot2pontosMangueira, Global.bot3pontosMangueira,
+				Global.bot4pontosMangueira, Global.bot5pontosMangueira, Global.bot6pontosMangueira, Global.bot7pontosMangueira };
 			break;
 		case 2:
-			Adiciona(0, nomeJogador, Global.animalPlayerName, Global.pontosIntermediario);
-			Adiciona(1, Global.bot1nome, Global.bot1animal, Global.bot1pontosIntermediario);
-			Adiciona(2, Global.bot2nome, Global.bot2animal, Global.bot2pontosIntermediario);
-			Adiciona(3, Global.bot3nome, Global.bot3animal, Global.bot3pontosIntermediario);
-			Adiciona(4, Global.bot4nome, Global.bot4animal, Global.bot4pontosIntermediario);
-			Adiciona(5, Global.bot5nome, Global.bot5animal, Global.bot5pontosIntermediario);
-			Adiciona(6, Global.bot6nome, Global.bot6animal, Global.bot6pontosIntermediario);
-			Adiciona(7, Global.bot7nome, Global.bot7animal, Global.bot7pontosIntermediario);
+			pontos = new float[] { Global.pontosIntermediario, Global.bot1pontosIntermediario, Global.bot2pontosIntermediario, Global.bot3pontosIntermediario,
+				Global.bot4pontosIntermediario, Global.bot5pontosIntermediario, Global.bot6pontosIntermediario, Global.bot7pontosIntermediario };
 			break;
 		default:
-			Adiciona(0, nomeJogador, Global.animalPlayerName, Global.pontosTotal);
-			Adiciona(1, Global.bot1nome, Global.bot1animal, Global.bot1pontosGeral);
-			Adiciona(2, Global.bot2nome, Global.bot2animal, Global.bot2pontosGeral);
-			Adiciona(3, Global.bot3nome, Global.bot3animal, Global.bot3pontosGeral);
-			Adiciona(4, Global.bot4nome, Global.bot4animal, Global.bot4pontosGeral);
-			Adiciona(5, Global.bot5nome, Global.bot5animal, Global.bot5pontosGeral);
-			Adiciona(6, Global.bot6nome, Global.bot6animal, Global.bot6pontosGeral);
-			Adiciona(7, Global.bot7nome, Global.bot7animal, Global.bot7pontosGeral);
+			pontos = new float[] { Global.pontosTotal, Global.bot1pontosGeral, Global.bot2pontosGeral, Global.bot3pontosGeral,
+				Global.bot4pontosGeral, Global.bot5pontosGeral, Global.bot6pontosGeral, Global.bot7pontosGeral };
 			break;
 		}
-	}
-	
-	void Adiciona (int i, string nome, string animal, float pts)
-	{
-		nomes[i] = nome;
-		animais[i] = animal;
-		pontos[i] = pts;
 	}
 	
 	/// <summary>
