@@ -347,6 +347,17 @@ public class Dalrevan : UnityEngine.MonoBehaviour
         }
         else
             FrasesDalrevan.recebeFrase(0);
+        // A brake's speed verdict and stop verdict are each flashed once, then their flags lowered.
+        if (Dalrevan.showPopUp)
+        {
+            ScoreFlash.Push(Dalrevan.showPopUpVel, UnityEngine.Color.white);
+            Dalrevan.showPopUp = false;
+        }
+        if (Dalrevan.showFreioFeedback)
+        {
+            ScoreFlash.Push(Dalrevan.feedbackFreio, UnityEngine.Color.white);
+            Dalrevan.showFreioFeedback = false;
+        }
     }
 
     /// <summary>

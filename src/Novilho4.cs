@@ -161,7 +161,11 @@ public class Novilho4 : MonoBehaviour {
 		}
 		
 		if (point2 < 1) {
-			// Destroying this last animal moves the game on to phase 8.
+			// Destroying this last animal moves the game on to phase 8, and the narrator closes the event.
+			if (callNarradorOnce == false) {
+				callNarradorOnce = true;
+				narrador.SendMessage("Fim", UnityEngine.Random.Range (1,5));
+			}
 			Mangueira.fase = 8;
 			Destroy (gameObject);
 		}

@@ -56,6 +56,7 @@ public class DalrevanTests
 		Stop(host);
 		Assert.Equal(new[] { 7.5f, 4.75f, 5 }, new[] { Dalrevan.getSpeed1, Dalrevan.ptsVelocidade1, Dalrevan.p1Score });
 		Assert.Equal("QUASE EXCELENTE", Dalrevan.showPopUpVel + " " + Dalrevan.feedbackFreio);
+		Assert.Equal(new[] { "flash: QUASE", "flash: EXCELENTE" }, host.Lines.Where(l => l.StartsWith("flash: ")));
 		Assert.InRange(horse.position.z, -4, 0);
 		Stop(host);
 		Assert.Equal(new[] { 7.3f, 4.75f, 5 }, new[] { Dalrevan.getSpeed2, Dalrevan.ptsVelocidade2, Dalrevan.p2Score });
@@ -68,6 +69,8 @@ public class DalrevanTests
 		Stop(host, 10);
 		Assert.Equal(new[] { 7.2f, 4.5f, 4.5f }, new[] { Dalrevan.getSpeed4, Dalrevan.ptsVelocidade4, Dalrevan.p4Score });
 		Assert.Equal("OTIMO", Dalrevan.feedbackFreio);
+		Assert.Equal(8, host.Lines.Count(l => l.StartsWith("flash: ")));
+		Assert.False(Dalrevan.showPopUp || Dalrevan.showFreioFeedback);
 		Assert.True(HorseBehaviorDalrevan.oneTimeRight01 && HorseBehaviorDalrevan.oneTimeLeft01 && HorseBehaviorDalrevan.oneTimeRight03 && HorseBehaviorDalrevan.oneTimeLeft03);
 		Until(host, () => Dalrevan.dash04, 100, "no fourth mark");
 		host.Wait(1.8f);

@@ -71,7 +71,7 @@ public class MangueiraTests
 			"Frases: Pechada feita!", "flash: PERFEITO!", "log: Pechada 1: 3.335", "sound: narrador pechadaBoa", "sound: aplausos",
 			"path: PathPechada plays", "Frases: O terceiro novilho está saindo.", "Frases: Toque com dois dedos",
 			"flash: PERFEITO!", "log: Pechada 2: 3.335", "log: Mangueira Total: 20", "sound: narrador pechadaBoa", "sound: aplausos",
-			"path: PathFinal plays", "Frases: O quarto novilho está saindo.", "drawn: aparte verde", "drawn: pechada1 verde", "drawn: pechada2 verde");
+			"path: PathFinal plays", "Frases: O quarto novilho está saindo.", "sound: narrador fim", "drawn: aparte verde", "drawn: pechada1 verde", "drawn: pechada2 verde");
 		HorseBehaviorMangueira horse = Object.FindObjectOfType<HorseBehaviorMangueira>();
 		Assert.InRange(horse.angleNovilho3, 37, 52);
 		Assert.InRange(horse.angleNovilho4, 37, 52);
