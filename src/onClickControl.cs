@@ -328,6 +328,47 @@ public class onClickControl : MonoBehaviour
 			}
 		}
 
+		//Custom
+		if(Global.sceneControl == "Custom")
+		{
+			// A part's button turns the camera to that part and puts on its next material, the
+			// first again past the last, saved under the key its textures script reads.
+			if(gameObject.name == "01 - voltar")
+			{
+				Global.sceneControl = "Menu";
+				ResetLoads();
+				loadMenu = true;
+			}
+			else if(gameObject.name == "02 - cavalo")
+			{
+				CameraCtrl.viewHorse = true;
+				CameraCtrl.viewGinete = CameraCtrl.viewSelaria = CameraCtrl.viewKit = false;
+				Global.horseTexture = (Global.horseTexture + 1) % FindObjectOfType<HorseTextures>().materials.Length;
+				PlayerPrefs.SetInt("Horse Material", Global.horseTexture);
+			}
+			else if(gameObject.name == "03 - ginete")
+			{
+				CameraCtrl.viewGinete = true;
+				CameraCtrl.viewHorse = CameraCtrl.viewSelaria = CameraCtrl.viewKit = false;
+				Global.gineteTexture = (Global.gineteTexture + 1) % FindObjectOfType<GineteTextures>().materials.Length;
+				PlayerPrefs.SetInt("Ginete Material", Global.gineteTexture);
+			}
+			else if(gameObject.name == "04 - selaria")
+			{
+				CameraCtrl.viewSelaria = true;
+				CameraCtrl.viewHorse = CameraCtrl.viewGinete = CameraCtrl.viewKit = false;
+				Global.selariaTexture = (Global.selariaTexture + 1) % FindObjectOfType<SelariaTextures>().materials.Length;
+				PlayerPrefs.SetInt("Selaria Material", Global.selariaTexture);
+			}
+			else if(gameObject.name == "05 - kit")
+			{
+				CameraCtrl.viewKit = true;
+				CameraCtrl.viewHorse = CameraCtrl.viewGinete = CameraCtrl.viewSelaria = false;
+				Global.kitTexture = (Global.kitTexture + 1) % FindObjectOfType<KitTextures>().materials.Length;
+				PlayerPrefs.SetInt("Kit Material", Global.kitTexture);
+			}
+		}
+
 		//Credits
 		if(Global.sceneControl == "Credits")						
 		{	

@@ -210,28 +210,37 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void CustomSavedNameSurvivesARestartAndThePartsWearTheSavedChoices()
+	public void CustomPartButtonsTurnTheViewAndTheSavedChoicesAndNameSurviveARestartThenBackToMenu()
 	{
 		Host first = Game.Start("Custom");
 		string prefs = PlayerPrefs.Path;
 		first.Frame();
 		Assert.Equal("Digite aqui o nome", Text("AnimalName"));
 		Assert.Contains("Cavalo wears pelagem 0", first.Lines);
-		Assert.Contains("Kit wears kit 0", first.Lines);
 		first.Execute("type AnimalName Pingo de Ouro");
 		first.Click("Salvar");
-		PlayerPrefs.SetString("Horse Material", "3");
-		PlayerPrefs.SetString("Ginete Material", "1");
-		PlayerPrefs.SetString("Selaria Material", "2");
-		PlayerPrefs.SetString("Kit Material", "1");
+		for (int i = 0; i < 3; i++)
+			first.Click("02 - cavalo");
+		first.Frame();
+		Assert.Contains("Cavalo wears pelagem 3", first.Lines);
+		Assert.True(CameraCtrl.viewHorse);
+		// Four kits: the fifth press is back past the last to the second.
+		for (int i = 0; i < 5; i++)
+			first.Click("05 - kit");
+		first.Frame();
+		Assert.Equal(new[] { false, false, false, true }, new[] { CameraCtrl.viewHorse, CameraCtrl.viewGinete, CameraCtrl.viewSelaria, CameraCtrl.viewKit });
+		Assert.Contains("Kit wears kit 0", first.Lines.Skip(first.Lines.IndexOf("Kit wears kit 3")));
 
 		Host second = Game.Start();
 		PlayerPrefs.Path = prefs;
 		second.Load("Custom");
 		second.Frame();
 		Assert.Equal("Pingo de Ouro", Text("AnimalName"));
-		Assert.Equal(new[] { "Cavalo wears pelagem 3", "Ginete wears ginete 1", "Selaria wears selaria 2", "Kit wears kit 1" },
+		Assert.Equal(new[] { "Cavalo wears pelagem 3", "Ginete wears ginete 0", "Selaria wears selaria 0", "Kit wears kit 1" },
 			second.Lines.Where(l => l.Contains(" wears ")));
+		second.Click("01 - voltar");
+		second.Frame();
+		Assert.Equal("Menu", LastScene(second));
 	}
 
 	[Theory]

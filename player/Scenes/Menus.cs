@@ -135,6 +135,7 @@ namespace Player.Scenes
 			Transform rider = Part<GineteTextures>("Ginete", "ginete", 4, 0, 2, 0);
 			Transform saddle = Part<SelariaTextures>("Selaria", "selaria", 4, 0, 1.5f, 0);
 			Transform kit = Part<KitTextures>("Kit", "kit", 4, 0, 1.2f, 0.5f);
+			Buttons("01 - voltar", "02 - cavalo", "03 - ginete", "04 - selaria", "05 - kit");
 			Camera cam = Cam("Main Camera", true, null, 4, 10, 8);
 			cam.gameObject.Add<CameraCtrl>(c =>
 			{

@@ -63,6 +63,7 @@ namespace UnityEngine
 		public static string GetString(string key) { string v; return Load().TryGetValue(key, out v) ? v : ""; }
 		public static int GetInt(string key) { int n; return int.TryParse(GetString(key), out n) ? n : 0; }
 		public static void SetString(string key, string value) { Set(key, value); }
+		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
 	}
 
 	public class AsyncOperation
