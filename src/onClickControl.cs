@@ -331,8 +331,7 @@ public class onClickControl : MonoBehaviour
 		//Custom
 		if(Global.sceneControl == "Custom")
 		{
-			// A part's button turns the camera to that part and puts on its next material, the
-			// first again past the last, saved under the key its textures script reads.
+			// A part's button turns the camera to that part and puts on its next material.
 			if(gameObject.name == "01 - voltar")
 			{
 				Global.sceneControl = "Menu";
@@ -341,31 +340,27 @@ public class onClickControl : MonoBehaviour
 			}
 			else if(gameObject.name == "02 - cavalo")
 			{
+				FindObjectOfType<CameraCtrl>().ResetAll();
 				CameraCtrl.viewHorse = true;
-				CameraCtrl.viewGinete = CameraCtrl.viewSelaria = CameraCtrl.viewKit = false;
-				Global.horseTexture = (Global.horseTexture + 1) % FindObjectOfType<HorseTextures>().materials.Length;
-				PlayerPrefs.SetInt("Horse Material", Global.horseTexture);
+				Global.horseTexture = NextMaterial("Horse Material", Global.horseTexture, FindObjectOfType<HorseTextures>().materials);
 			}
 			else if(gameObject.name == "03 - ginete")
 			{
+				FindObjectOfType<CameraCtrl>().ResetAll();
 				CameraCtrl.viewGinete = true;
-				CameraCtrl.viewHorse = CameraCtrl.viewSelaria = CameraCtrl.viewKit = false;
-				Global.gineteTexture = (Global.gineteTexture + 1) % FindObjectOfType<GineteTextures>().materials.Length;
-				PlayerPrefs.SetInt("Ginete Material", Global.gineteTexture);
+				Global.gineteTexture = NextMaterial("Ginete Material", Global.gineteTexture, FindObjectOfType<GineteTextures>().materials);
 			}
 			else if(gameObject.name == "04 - selaria")
 			{
+				FindObjectOfType<CameraCtrl>().ResetAll();
 				CameraCtrl.viewSelaria = true;
-				CameraCtrl.viewHorse = CameraCtrl.viewGinete = CameraCtrl.viewKit = false;
-				Global.selariaTexture = (Global.selariaTexture + 1) % FindObjectOfType<SelariaTextures>().materials.Length;
-				PlayerPrefs.SetInt("Selaria Material", Global.selariaTexture);
+				Global.selariaTexture = NextMaterial("Selaria Material", Global.selariaTexture, FindObjectOfType<SelariaTextures>().materials);
 			}
 			else if(gameObject.name == "05 - kit")
 			{
+				FindObjectOfType<CameraCtrl>().ResetAll();
 				CameraCtrl.viewKit = true;
-				CameraCtrl.viewHorse = CameraCtrl.viewGinete = CameraCtrl.viewSelaria = false;
-				Global.kitTexture = (Global.kitTexture + 1) % FindObjectOfType<KitTextures>().materials.Length;
-				PlayerPrefs.SetInt("Kit Material", Global.kitTexture);
+				Global.kitTexture = NextMaterial("Kit Material", Global.kitTexture, FindObjectOfType<KitTextures>().materials);
 			}
 		}
 
@@ -767,6 +762,17 @@ public class onClickControl : MonoBehaviour
 			}
 			else
 				Global.percentageLoaded = (int)(Application.GetStreamProgressForLevel("Premio") * 100);
+	}
+	
+	/// <summary>
+	/// Custom: the index of a part's next material, the first again past the last, saved under
+	/// the key its textures script reads.
+	/// </summary>
+	public virtual int NextMaterial(string key, int index, Material[] materials)
+	{
+		index = (index + 1) % materials.Length;
+		PlayerPrefs.SetInt(key, index);
+		return index;
 	}
 	
 	/// <summary>
