@@ -156,7 +156,7 @@ public class Dalrevan : UnityEngine.MonoBehaviour
         // does not add them again.
         if (!Dalrevan.isDalrevanEnd)
             return;
-        // On game over the event scores 0. pontosIntermediario is not recomputed in that branch.
+        // On game over the event scores 0, and pontosIntermediario is recomputed with that 0.
         if (!Dalrevan.isGameOver)
         {
             Dalrevan.isDalrevanEnd = false;
@@ -187,7 +187,11 @@ public class Dalrevan : UnityEngine.MonoBehaviour
             this.JuriNotes();
         }
         else
+        {
             Global.pontosDalrevan = 0.0f;
+            Global.pontosIntermediario = (Global.pontosDalrevan + Global.pontosMangueira) / 2f;
+            Global.pontosIntermediario = (float)UnityEngine.Mathf.Floor((float)((double)Global.pontosIntermediario * 1000.0)) / 1000f;
+        }
     }
 
     /// <summary>

@@ -586,7 +586,7 @@ public class IANovilho : UnityEngine.MonoBehaviour
 			return;
 		}
 		//Se X for 1Pts
-		else if( Paleteada.distanceX >= -1 && Paleteada.distanceX < 0.5f )
+		else if( Paleteada.distanceX >= -1 && Paleteada.distanceX <= -0.5f )
 		{
 			//Chamada de frase
 			narrador.SendMessage("Guia", Random.Range(1, 3));

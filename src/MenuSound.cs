@@ -62,5 +62,13 @@ public class MenuSound : MonoBehaviour
 				
 		else if (Global.inGame == false && Global.isMusicAllowed == true)
 			this.audio.volume = 1;
+
+		// Back on the menu after a load sound, the menu music plays again and the next loading
+		// scene may play its sound once more.
+		if(Global.sceneControl == "Menu" && callOnce == true) {
+			callOnce = false;
+			audio.clip = menu;
+			audio.Play();
+		}
 	}
 }

@@ -357,7 +357,8 @@ public class Novilho1 : MonoBehaviour
 		distEntrada2 = Vector3.Distance(transform.position, entrada2.transform.position);
 		distEntrada3 = Vector3.Distance(transform.position, entrada3.transform.position);
 		
-		transform.position += transform.forward * (walkAnimSpeed * Time.deltaTime);
+		if(distEntrada3 >= 1)
+			transform.position += transform.forward * (walkAnimSpeed * Time.deltaTime);
 		isNovilhoMoving = true;	
 		
 		// Each waypoint is passed when within 1 unit, and the following flag latches so the route
@@ -375,7 +376,7 @@ public class Novilho1 : MonoBehaviour
 		
 		if(distEntrada2 > 1 && goToEntrada3==false)
  		{
-			goToEntrada2 = true;
+			goToEntrada2 = !goToEntrada1;
 		}
 		else
 		{
@@ -384,8 +385,8 @@ public class Novilho1 : MonoBehaviour
 			goToEntrada3 = true;
 		}
 		
- 		// At the last waypoint walk speed drops to 0, so the forward step above stops moving it on
- 		// later frames.
+ 		// Within 1 unit of the last waypoint the forward step above is skipped and walk speed drops
+ 		// to 0, so the steer stops there.
  		if(distEntrada3 < 1)
 		{
 			isNovilhoMoving = false;

@@ -141,7 +141,7 @@ public class Novilho2 : MonoBehaviour {
 				BackArena ();
 			}
 
-			if (Mangueira.distance <= 2)
+			if (Mangueira.distance <= 2 && Mangueira.novilho2Out)
 				FearOfCalf ();
 		}
 
@@ -243,6 +243,7 @@ public class Novilho2 : MonoBehaviour {
 			flatRot = transform.rotation;
 			flatRot.x = 0;
 			transform.rotation = flatRot;
+			isNovilhoMoving = true;
 			transform.position += transform.forward * (walkSpeed * Time.deltaTime);
 		} else {
 			if (isHorseNear == false) {
@@ -320,7 +321,7 @@ public class Novilho2 : MonoBehaviour {
 		isNovilhoMoving = true;
 		
 		// These checks are chained so that reaching entrada1 latches entrada2 and reaching
-		// entrada2 latches entrada3. The later check overrides the earlier one in the same frame.
+		// entrada2 latches entrada3. The later check overrides the earlier one at entrada2.
 		if (distEntrada1 > 1 && goToEntrada2 == false)
 			goToEntrada1 = true;
 		else {
@@ -330,7 +331,7 @@ public class Novilho2 : MonoBehaviour {
 		}
 		
 		if (distEntrada2 > 1 && goToEntrada3 == false)
-			goToEntrada2 = true;
+			goToEntrada2 = !goToEntrada1;
 		else {
 			goToEntrada1 = false;
 			goToEntrada2 = false;

@@ -31,6 +31,7 @@ public class Novilho3 : MonoBehaviour {
 	public GameObject narrador;
 	public bool callOnce;
 	public bool callNarradorOnce;
+	public bool callPechadaOnce;
 
 	public void Start () {
 		animation["idle"].wrapMode = WrapMode.Loop;
@@ -124,10 +125,13 @@ public class Novilho3 : MonoBehaviour {
 			
 			
 		} else {
+			// Only the first coroutine to reach the pechada plays it; after 1.5 seconds it sets the
+			// phase and clears the flag.
+			if (callPechadaOnce)
+				yield break;
+			callPechadaOnce = true;
 			animation.CrossFade ("pechada");
 			
-			// Several coroutines may reach this wait, and each sets the phase and clears the flag
-			// after 1.5 seconds.
 			yield return new WaitForSeconds (0.5f);
 			
 			animation.CrossFade ("idle");

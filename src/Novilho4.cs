@@ -29,6 +29,7 @@ public class Novilho4 : MonoBehaviour {
 	public GameObject narrador;
 	public bool callOnce;
 	public bool callNarradorOnce;
+	public bool callPechadaOnce;
 
 	public float temp;
 
@@ -111,7 +112,11 @@ public class Novilho4 : MonoBehaviour {
 			
 			
 		} else {
-			// isPechadaDone is not cleared here, unlike the left-hand run.
+			// isPechadaDone is not cleared here, unlike the left-hand run. Only the first
+			// coroutine to reach the pechada plays it and sets the phase.
+			if (callPechadaOnce)
+				yield break;
+			callPechadaOnce = true;
 			animation.CrossFade ("pechada");
 			
 			yield return new WaitForSeconds (0.5f);

@@ -180,7 +180,7 @@ public class Paleteada : MonoBehaviour {
 	/// <summary>
 	/// Adds 0.25 to 1 point for one tick by lateral distance, only while the horse position is ok
 	/// and the calf is within 3 units along Z. The closer the horse, the more points; 0.5 or more
-	/// units away is needed on the positive side.
+	/// units away is needed on either side.
 	/// </summary>
 	public void AddPoints(float guia) {
 		
@@ -271,7 +271,7 @@ public class Paleteada : MonoBehaviour {
 						pontosGuia4 += 0.75f; 
 					}
 					//Corpo a corpo
-					else if(distanceX >= -1f && distanceX < 0.5f){
+					else if(distanceX >= -1f && distanceX <= -0.5f){
 						pontosGuia4 += 1f; 
 					}
 				

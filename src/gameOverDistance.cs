@@ -29,12 +29,13 @@ public class gameOverDistance : MonoBehaviour {
 	
 	public virtual void OnTriggerExit(Collider other) 
 	{
-		// Leaving in a moving phase arms game over. Re-entering within a second clears
-		// isGameOverAllowed and move, which cancels it.
+		// Leaving in a moving phase arms game over, restarting the one-second wait. Re-entering
+		// within a second clears isGameOverAllowed and move, which cancels it.
 		if(other.gameObject.name == "HorsePaleteada")
 			if(Paleteada.fase==2||Paleteada.fase==5||Paleteada.fase==9||Paleteada.fase==12)
 		{
 			isGameOverAllowed = true;
+			StopCoroutine("doingWrong");
 			StartCoroutine("doingWrong", null);
 		}
 		else

@@ -15,7 +15,7 @@ public class MangueiraTests
 	// Fourth calf: turn around, block the same way.
 	static readonly string[] Pechadas = { "until Frases: Toque com dois dedos", "down 900 384", "wait 1.8", "up",
 		"until MarcadorNovilho3 wears green", "wait 0.7", "two",
-		"until Frases: Toque com dois dedos", "swipe Down", "until MarcadorNovilho4 wears green", "wait 0.7", "two", "until drawn:" };
+		"until Frases: Toque com dois dedos", "swipe Down", "until MarcadorNovilho4 wears green", "wait 0.7", "two" };
 
 	static Host Start(string scene = "Mangueira")
 	{
@@ -44,6 +44,17 @@ public class MangueiraTests
 			Assert.True(host.Lines.Skip(seen).Any(l => l.StartsWith(c.Substring(6))), "never saw: " + c);
 		}
 	}
+	/// <summary>Frames until the calf has gone: whenever it may go out after its pechada, it walks.</summary>
+	static void WalksOut(Host host, MonoBehaviour calf, int fase)
+	{
+		for (int i = 0; i < 3000 && calf != null; i++)
+		{
+			host.Frame();
+			if (calf != null && Mangueira.fase == fase && Mangueira.canNovilhoExit)
+				Assert.True(calf.animation.IsPlaying("walk"), "stands while it goes out: " + calf.name);
+		}
+		Assert.True(calf == null);
+	}
 	static void InOrder(Host host, params string[] expected)
 	{
 		int at = 0;
@@ -59,10 +70,17 @@ public class MangueiraTests
 	public void PlayedFromTheEntranceToTheScore()
 	{
 		Host host = Start();
-		host.Wait(1);
+		host.Frame();
+		// Each calf heads for its first entrance waypoint, not the second.
+		Assert.False(Object.FindObjectOfType<Novilho1>().goToEntrada2 || Object.FindObjectOfType<Novilho2>().goToEntrada2);
+		host.Wait(0.98f);
 		Assert.True(Object.FindObjectOfType<HorseDoor>().isDoorOpen && Object.FindObjectOfType<CalfDoor>().isDoorOpen);
 		Play(host, Aparte);
-		Play(host, Pechadas);
+		Play(host, Pechadas.Take(7).ToArray());
+		WalksOut(host, Object.FindObjectOfType<Novilho3>(), 5);
+		Play(host, Pechadas.Skip(7).ToArray());
+		WalksOut(host, Object.FindObjectOfType<Novilho4>(), 7);
+		host.Frame();
 
 		InOrder(host, "path: PathEntrada plays", "sound: narrador inicio", "Frases: Os novilhos estão juntos",
 			"Frases: Os novilhos estão se separando", "Frases: Novilhos separados", "sound: narrador bom", "Countdown: 44",

@@ -67,6 +67,21 @@ public class MenuTests
 		Assert.Single(Engine.Objects, g => g.name == "MenuSound(Clone)");
 		Assert.True(Find("MenuSound(Clone)").audio.isPlaying);
 		Assert.Equal(2, Banners(host));
+
+		// Back from an event, the menu plays its music again, and the next loading screen its sound.
+		for (int i = 0; i < 2; i++)
+		{
+			host.Load("Loading_Mangueira");
+			host.Wait(0.1f);
+			host.Tap(500, 400);
+			host.Wait(0.1f);
+			host.Click("03 - Menu");
+			host.Wait(0.1f);
+			Assert.Equal("Menu", LastScene(host));
+		}
+		Assert.Equal(2, Count(host, "sound: som loading"));
+		Assert.Equal(3, Count(host, "sound: musica menu"));
+		Assert.Equal("musica menu", Find("MenuSound(Clone)").audio.clip.name);
 	}
 
 	[Theory]

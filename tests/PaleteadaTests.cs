@@ -114,10 +114,26 @@ public class PaleteadaTests
 			host.Frame();
 		host.Up();
 		Assert.Equal(FrasesPaleteada.frase6, GameObject.Find("Frases").GetComponent<UILabel>().text);
-		host.Wait(0.96f);
-		Assert.False(Paleteada.isGameOver);
-		host.Wait(0.06f);
+		// The horse comes back in just before the second is out and leaves again: the second
+		// starts over from that exit.
+		float firstExit = Time.time, exit = firstExit;
+		bool back = false;
+		while (!Paleteada.isGameOver && Time.time - exit < 1.1f)
+		{
+			host.Frame();
+			if (!gameOverDistance.isGameOverAllowed)
+				back = true;
+			else if (back)
+			{
+				back = false;
+				exit = Time.time;
+			}
+		}
+		Assert.Contains("log: SALVO DO GAME OVER", host.Lines);
+		Assert.True(exit > firstExit);
+		Assert.InRange(Time.time - exit, 0.98f, 1.02f);
 		Assert.True(Paleteada.isGameOver);
+		host.Frame();
 		Assert.Equal(15, Paleteada.fase);
 		Assert.Equal(Paleteada.fraseGameOver1, GameObject.Find("DescritivoGameOver").GetComponent<UILabel>().text);
 		Assert.Contains("TempButtonGameOver Label: Tente\nNovamente", host.Lines);
@@ -151,7 +167,7 @@ public class PaleteadaTests
 	[InlineData(3, -3.5f, 0, 0.25f)]
 	[InlineData(3, 0, 0, 0)]
 	[InlineData(4, -1, 0, 0.75f)]
-	[InlineData(4, 0.49f, 0, 1f)]
+	[InlineData(4, 0.49f, 0, 0)]
 	[InlineData(4, -3, 0, 0.25f)]
 	[InlineData(4, -4, 0, 0)]
 	public void GuideScoresATickByLateralDistanceWhileInTheZone(int guia, float dx, float dz, float points)

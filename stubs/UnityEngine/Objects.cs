@@ -189,6 +189,7 @@ namespace UnityEngine
 		internal int waitFrame;
 		internal bool done;
 		internal MonoBehaviour owner;
+		internal string name;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -215,7 +216,19 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			MethodInfo m = Engine.FindMethod(GetType(), methodName, 1);
-			return StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value }));
+			Coroutine c = StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value }));
+			c.name = methodName;
+			return c;
+		}
+		/// <summary>Stops every coroutine of this script that was started by that name.</summary>
+		public void StopCoroutine(string methodName)
+		{
+			foreach (Coroutine c in coroutines.ToArray())
+				if (c.name == methodName)
+				{
+					c.done = true;
+					coroutines.Remove(c);
+				}
 		}
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
