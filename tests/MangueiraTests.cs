@@ -12,10 +12,11 @@ public class MangueiraTests
 	static readonly string[] Aparte = { "wait 7", "swipe Up", "wait 2.15", "swipe Down",
 		"down 900 384", "down 900 384", "down 900 384", "wait 1.2", "up", "swipe Up", "wait 0.4", "swipe Down", "until flash:" };
 	// Third calf: face 45 degrees right of the way the horse came, block as the calf comes back.
+	static readonly string[] Pechada1 = { "until Frases: Toque com dois dedos", "down 900 384", "wait 1.8", "up",
+		"until MarcadorNovilho3 wears green", "wait 0.7", "two" };
 	// Fourth calf: turn around, block the same way.
-	static readonly string[] Pechadas = { "until Frases: Toque com dois dedos", "down 900 384", "wait 1.8", "up",
-		"until MarcadorNovilho3 wears green", "wait 0.7", "two",
-		"until Frases: Toque com dois dedos", "swipe Down", "until MarcadorNovilho4 wears green", "wait 0.7", "two" };
+	static readonly string[] Pechada2 = { "until Frases: Toque com dois dedos", "swipe Down", "until MarcadorNovilho4 wears green",
+		"wait 0.7", "two" };
 
 	static Host Start(string scene = "Mangueira")
 	{
@@ -76,9 +77,9 @@ public class MangueiraTests
 		host.Wait(0.98f);
 		Assert.True(Object.FindObjectOfType<HorseDoor>().isDoorOpen && Object.FindObjectOfType<CalfDoor>().isDoorOpen);
 		Play(host, Aparte);
-		Play(host, Pechadas.Take(7).ToArray());
+		Play(host, Pechada1);
 		WalksOut(host, Object.FindObjectOfType<Novilho3>(), 5);
-		Play(host, Pechadas.Skip(7).ToArray());
+		Play(host, Pechada2);
 		WalksOut(host, Object.FindObjectOfType<Novilho4>(), 7);
 		host.Frame();
 
